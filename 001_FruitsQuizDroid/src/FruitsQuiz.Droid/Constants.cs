@@ -1,5 +1,4 @@
 using Android.Content;
-using Android.Provider;
 
 namespace FruitsQuiz.Droid
 {
@@ -8,6 +7,11 @@ namespace FruitsQuiz.Droid
 	    public const string SUPPORT_EMAIL = "support+fruitsquiz@mail.example";
         public const int COPYRIGHT_YEAR_START = 2016;
         public const string PUBLISHER = "WeldeNo.example";
+        public const string WEBSITE_URL = "https://weldeno.example";
+        public const string PRIVACY_POLICY_URL = WEBSITE_URL + "/fruitsquiz/privacy";
+        public const string CHANGELOG_URL = WEBSITE_URL + "/fruitsquiz/changelog";
+        public const string FACEBOOK_URL = WEBSITE_URL + "/facebook";
+        public const string TWITTER_URL = WEBSITE_URL + "/twitter";
 
 	    public const string AdMobID = "YOUR_ADMOB_BANNER_UNIT_ID";
 	    public const string AdMobInter = "YOUR_ADMOB_INTERSTITIAL_UNIT_ID";

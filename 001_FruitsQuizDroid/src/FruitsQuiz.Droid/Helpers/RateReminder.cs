@@ -18,6 +18,7 @@ namespace FruitsQuiz.Droid.Helpers
 	{
 		private PackageInfo packageInfo;
 		private IGameSettings settings;
+		private static EventHandler appStoreNotFound;
 
 		public RateReminder()
 		{
@@ -47,7 +48,8 @@ namespace FruitsQuiz.Droid.Helpers
 			AndroidPlaystoreAudit.Instance.DontRemindButtonText = CurrentActivity.Resources.GetString(Resource.String.RateThisAppDontRemind);
 			AndroidPlaystoreAudit.Instance.RemindLaterButtonText = CurrentActivity.Resources.GetString(Resource.String.RateThisAppRemindLater);
 
-			AndroidPlaystoreAudit.Instance.AppStoreNotFound += (sender, e) => 
+			AndroidPlaystoreAudit.Instance.AppStoreNotFound -= appStoreNotFound;
+			AndroidPlaystoreAudit.Instance.AppStoreNotFound += appStoreNotFound = (sender, e) => 
 			{
 				Toast.MakeText(CurrentActivity,"Cannot find appstore",ToastLength.Long).Show();
 			};

@@ -21,6 +21,7 @@ namespace KpopQuiz.Core.ViewModels
             Website   = new MvxCommand(WebsiteExec);
             Back      = new MvxCommand(BackExec);
             PrivacyPolicy = new MvxCommand(PrivacyPolicyExec);
+            ChangeLog = new MvxCommand(ChangeLogExec);
         }
 
         public IMvxCommand PrivacyPolicy { get; protected set; }

@@ -615,6 +615,7 @@ namespace KpopQuiz.Core.ViewModels
                     CurrentFileName = _answers.AllQuestions[getQuestionIndex()];
                     CurrentAnswer = LevelAnswers[question][0].Split(' ').ToList();
                     AnswerExcludingExposed = string.Join("", CurrentAnswer);
+                    AnswerRemoveLetters = AnswerExcludingExposed;
                     ScrambledAnswer = scramble(LevelAnswers[question]);
                     UserAnswer = new string(' ', AnswerExcludingExposed.Length);
                 }
@@ -645,6 +646,7 @@ namespace KpopQuiz.Core.ViewModels
                 CurrentFileName = answers.AllAnswers.FirstOrDefault(x => x.Value == LevelAnswers[question]).Key;
                 CurrentAnswer = LevelAnswers[question][0].Split(' ').ToList();
                 AnswerExcludingExposed = string.Join("", CurrentAnswer);
+                AnswerRemoveLetters = AnswerExcludingExposed;
                 ScrambledAnswer = scramble(LevelAnswers[question]);
                 UserAnswer = new string(' ', AnswerExcludingExposed.Length);
                 return CurrentFileName;

@@ -1,0 +1,7 @@
+namespace KpopQuiz.Core.Services
+{
+    public interface ISoundManager
+    {
+        void PlaySound(string name);
+    }
+}

@@ -43,12 +43,13 @@ namespace FruitsQuiz.Host
 			var type = viewModel.GetType();
 			var property = type.GetProperty(words[0]);
 			var method = type.GetMethods().FirstOrDefault(m => m.Name == words[0] && m.GetParameters().Length == words.Length - 1);
-			if (property != null && property.GetValue(viewModel) is IMvxCommand)
-				((IMvxCommand)property.GetValue(viewModel)).Execute();
+			var value = property == null ? null : property.GetValue(viewModel);
+			if (value is IMvxCommand)
+				((IMvxCommand)value).Execute();
 			else if (property != null && words.Length > 1)
 				property.SetValue(viewModel, Convert.ChangeType(words[1], property.PropertyType));
 			else if (property != null)
-				print(property.GetValue(viewModel));
+				print(value);
 			else if (method != null)
 			{
 				var args = method.GetParameters().Select((p, i) => Convert.ChangeType(words[i + 1], p.ParameterType)).ToArray();

@@ -100,10 +100,11 @@ namespace Android.Content.Res
 {
 	public class Resources
 	{
+		private static readonly XElement strings = XElement.Load(Path.Combine(AppContext.BaseDirectory, "Resources", "values", "Strings.xml"));
+
 		public string GetString(int id)
 		{
 			var name = NameOf("String", id);
-			var strings = XElement.Load(Path.Combine(AppContext.BaseDirectory, "Resources", "values", "Strings.xml"));
 			return strings.Elements("string").First(s => (string)s.Attribute("name") == name).Value;
 		}
 

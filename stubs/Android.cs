@@ -206,8 +206,16 @@ namespace Android.Media
 			return files.Length == 0 ? null : new MediaPlayer { name = name };
 		}
 
+		/// <summary>Raised when the sound has played to its end; the stand-in plays it at once.</summary>
+		public event EventHandler Completion;
+
 		public void SetVolume(float leftVolume, float rightVolume) { volume = leftVolume; }
-		public void Start() { Console.WriteLine("device: sound {0} at volume {1}", name, volume); }
+		public void Start()
+		{
+			Console.WriteLine("device: sound {0} at volume {1}", name, volume);
+			Completion?.Invoke(this, EventArgs.Empty);
+		}
+		public void Release() { Console.WriteLine("device: sound {0} released", name); }
 	}
 }
 

@@ -34,9 +34,9 @@ namespace FruitsQuiz.Tests
 			Mvx.Resolve<IGameSettings>().SoundVolumeSetting = 0.5f;
 
 			Assert.Equal(
-				"device: sound click at volume 0.5\ndevice: android.intent.action.SENDTO mailto:support+fruitsquiz@mail.example\n" +
-				"device: sound click at volume 0.5\ndevice: android.intent.action.VIEW https://weldeno.example/fruitsquiz/changelog\n" +
-				"device: sound click at volume 0.5\nclosed: AboutViewModel\n",
+				"device: sound click at volume 0.5\ndevice: sound click released\ndevice: android.intent.action.SENDTO mailto:support+fruitsquiz@mail.example\n" +
+				"device: sound click at volume 0.5\ndevice: sound click released\ndevice: android.intent.action.VIEW https://weldeno.example/fruitsquiz/changelog\n" +
+				"device: sound click at volume 0.5\ndevice: sound click released\nclosed: AboutViewModel\n",
 				Host.Device(() => { about.EmailUs.Execute(); about.ChangeLog.Execute(); about.Back.Execute(); }));
 		}
 

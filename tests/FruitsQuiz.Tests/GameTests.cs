@@ -75,6 +75,12 @@ namespace FruitsQuiz.Tests
 			game.QuestionNo = 16;
 			Assert.Null(game.GetDrawableString());
 			Assert.Equal(1, Mvx.Resolve<IGameSettings>().AllowedLevelSetting);
+
+			game = Host.Play(3);
+			game.Init(new GameViewModel.Parameters { Level = 1 });
+			game.QuestionNo = 25;
+			Assert.Null(game.GetDrawableString());
+			Assert.Equal(3, Mvx.Resolve<IGameSettings>().AllowedLevelSetting);
 		}
 
 		[Fact]

@@ -22,6 +22,7 @@ namespace FruitsQuiz.Droid.Helpers
 			var context = Mvx.Resolve<IMvxAndroidCurrentTopActivity>().Activity;
 			var player = MediaPlayer.Create(context, context.Resources.GetIdentifier(name, "raw", context.PackageName));
 			player.SetVolume(settings.SoundVolumeSetting, settings.SoundVolumeSetting);
+			player.Completion += (sender, e) => player.Release();
 			player.Start();
 		}
 	}

@@ -625,7 +625,8 @@ namespace KpopQuiz.Core.ViewModels
             {
                 QuestionNo = 0;
 
-                settings.AllowedLevelSetting++;
+                if (Level == settings.AllowedLevelSetting)
+                    settings.AllowedLevelSetting++;
 
                 if (settings.AllowedLevelSetting > TotalLevel)
                 {
@@ -655,7 +656,8 @@ namespace KpopQuiz.Core.ViewModels
             {
                 QuestionNo = 0;
 
-                settings.AllowedLevelSetting++;
+                if (Level == settings.AllowedLevelSetting)
+                    settings.AllowedLevelSetting++;
 
                 if (settings.AllowedLevelSetting > TotalLevel)
                 {

@@ -40,7 +40,7 @@ namespace FruitsQuiz.Droid.Helpers
 		private void ratePlayStore()
 		{
 			AndroidPlaystoreAudit.Instance.TimeUntilPrompt = new TimeSpan(0, 0, 0);
-			AndroidPlaystoreAudit.Instance.UsesUntilPrompt = 3;
+			AndroidPlaystoreAudit.Instance.UsesUntilPrompt = Constants.SHOW_REMINDER_ON;
 			AndroidPlaystoreAudit.Instance.RemindLaterTimeToWait = new TimeSpan (1, 0, 0, 0);
 
 			AndroidPlaystoreAudit.Instance.PromptTitle = CurrentActivity.Resources.GetString(Resource.String.RateThisApp);

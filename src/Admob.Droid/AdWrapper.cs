@@ -8,23 +8,19 @@ namespace Admob.Droid
 	{
 		public static InterstitialAd ConstructFullPageAdd(Context con, string UnitID)
          { 
-             var construct = new InterstitialAd(con)
+             return new InterstitialAd(con)
              {
                  AdUnitId = UnitID
              };
-
-             return construct;
          }
 
 		public static AdView ConstructStandardBanner(Context con, AdSize adsize, string UnitID)
          { 
-             var construct = new AdView(con)
+             return new AdView(con)
              {
                  AdSize = adsize,
                  AdUnitId = UnitID
              };
-
-             return construct;
          }  
 		
 		/// <summary>
@@ -135,7 +131,7 @@ namespace Admob.Droid
             deviceList.Add(TestDeviceID16);
             deviceList.Add(TestDeviceID17);
             deviceList.Add(TestDeviceID18);
-            Admob.Droid.TestDevices.TestDevicesList = deviceList;
+            TestDevicesList = deviceList;
         }
     
         public static List<string> TestDevicesList { get; set; }

@@ -265,9 +265,7 @@ namespace KpopQuiz.Core.ViewModels
 
         private void setLevelAnswers()
         {
-            List<List<string>> localLevelAnswers = new List<List<string>>();
-            localLevelAnswers = answers.AllAnswers.Where(x => x.Key.Contains(CurrentLevelName)).Select(x => x.Value).ToList();
-            LevelAnswers = localLevelAnswers;
+            LevelAnswers = answers.AllAnswers.Where(x => x.Key.Contains(CurrentLevelName)).Select(x => x.Value).ToList();
         }
 
         public List<List<string>> LevelAnswers
@@ -742,10 +740,9 @@ namespace KpopQuiz.Core.ViewModels
             List<string> resultAnswer = LevelAnswers[QuestionNo];
             foreach(var res in resultAnswer)
             {
-                string temp = res.Replace(" ", "");
-                if (UserAnswer == temp)
+                if (UserAnswer == res.Replace(" ", ""))
                 {
-                    CorrectAnswer = string.Join(", ", resultAnswer.Select(answerText => string.Join(" ", answerText)));
+                    CorrectAnswer = string.Join(", ", resultAnswer);
                     return true;
                 }
             }
@@ -771,7 +768,7 @@ namespace KpopQuiz.Core.ViewModels
                 int j = 0;
                 foreach (var li in answer[i].ToCharArray())
                 {
-                    if (j >= answer[0].Length || Convert.ToChar(answer[0].Substring(j, 1)) != li)
+                    if (j >= answer[0].Length || answer[0][j] != li)
                     {
                         allAnswer.Add(li);
                     }

@@ -591,12 +591,12 @@ namespace KpopQuiz.Core.ViewModels
 
         public string GetInfo()
         {
-            IQuestions _answers = answers as IQuestions;
+            IQuestions questions = answers as IQuestions;
             string sInfo=null;
-            if (_answers != null)
+            if (questions != null)
             {
-                var level = answers.AllAnswers.FirstOrDefault(x => x.Value == LevelAnswers[QuestionNo]).Key;
-                sInfo = _answers.AllInfo.FirstOrDefault(x => x.Key == level).Value;
+                var fileName = answers.AllAnswers.FirstOrDefault(x => x.Value == LevelAnswers[QuestionNo]).Key;
+                sInfo = questions.AllInfo.FirstOrDefault(x => x.Key == fileName).Value;
             }
             return sInfo;
         }
@@ -607,10 +607,10 @@ namespace KpopQuiz.Core.ViewModels
             if (question < GetLevelImageCount)
             {
                 resetForNextImage();
-                IQuestions _answers = answers as IQuestions;
-                if (_answers != null)
+                IQuestions questions = answers as IQuestions;
+                if (questions != null)
                 {
-                    CurrentFileName = _answers.AllQuestions[getQuestionIndex()];
+                    CurrentFileName = questions.AllQuestions[getQuestionIndex()];
                     CurrentAnswer = LevelAnswers[question][0].Split(' ').ToList();
                     AnswerExcludingExposed = string.Join("", CurrentAnswer);
                     AnswerRemoveLetters = AnswerExcludingExposed;
@@ -753,10 +753,10 @@ namespace KpopQuiz.Core.ViewModels
         private List<string> scramble(List<string> answer)
         {
             int count = 16;
-            IQuestions _answers = answers as IQuestions;
-            if (_answers != null)
+            IQuestions questions = answers as IQuestions;
+            if (questions != null)
             {
-                count = _answers.TextViewCount;
+                count = questions.TextViewCount;
             }
 
             List<Char> allAnswer = new List<char>();
